@@ -1,0 +1,118 @@
+namespace ProcessManager2
+{
+    partial class ProcessManagerMainForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this._split = new System.Windows.Forms.SplitContainer();
+            this._processes = new System.Windows.Forms.ListView();
+            this._nameColumn = new System.Windows.Forms.ColumnHeader();
+            this._moduleColumn = new System.Windows.Forms.ColumnHeader();
+            this._priorityColumn = new System.Windows.Forms.ColumnHeader();
+            this._log = new ProcessManager2.Common.LogDisplay();
+            this._split.Panel1.SuspendLayout();
+            this._split.Panel2.SuspendLayout();
+            this._split.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // _split
+            // 
+            this._split.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._split.Location = new System.Drawing.Point(0, 0);
+            this._split.Name = "_split";
+            this._split.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this._split.Panel1.Controls.Add(this._processes);
+            this._split.Panel2.Controls.Add(this._log);
+            this._split.Size = new System.Drawing.Size(584, 462);
+            this._split.SplitterDistance = 330;
+            this._split.TabIndex = 0;
+            // 
+            // _processes
+            // 
+            this._processes.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this._nameColumn,
+            this._moduleColumn,
+            this._priorityColumn});
+            this._processes.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._processes.FullRowSelect = true;
+            this._processes.Location = new System.Drawing.Point(0, 0);
+            this._processes.MultiSelect = false;
+            this._processes.Name = "_processes";
+            this._processes.Size = new System.Drawing.Size(584, 330);
+            this._processes.Sorting = System.Windows.Forms.SortOrder.Ascending;
+            this._processes.TabIndex = 0;
+            this._processes.UseCompatibleStateImageBehavior = false;
+            this._processes.View = System.Windows.Forms.View.Details;
+            // 
+            // _nameColumn
+            // 
+            this._nameColumn.Text = "Process";
+            this._nameColumn.Width = 180;
+            // 
+            // _moduleColumn
+            // 
+            this._moduleColumn.Text = "Module";
+            this._moduleColumn.Width = 240;
+            // 
+            // _priorityColumn
+            // 
+            this._priorityColumn.Text = "Priority";
+            this._priorityColumn.Width = 120;
+            // 
+            // _log
+            // 
+            this._log.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._log.Location = new System.Drawing.Point(0, 0);
+            this._log.Name = "_log";
+            this._log.Size = new System.Drawing.Size(584, 128);
+            this._log.TabIndex = 0;
+            // 
+            // ProcessManagerMainForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(584, 462);
+            this.Controls.Add(this._split);
+            this.Name = "ProcessManagerMainForm";
+            this.Text = "Process Manager";
+            this._split.Panel1.ResumeLayout(false);
+            this._split.Panel2.ResumeLayout(false);
+            this._split.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        private System.Windows.Forms.SplitContainer _split;
+        private System.Windows.Forms.ListView _processes;
+        private System.Windows.Forms.ColumnHeader _nameColumn;
+        private System.Windows.Forms.ColumnHeader _moduleColumn;
+        private System.Windows.Forms.ColumnHeader _priorityColumn;
+        private ProcessManager2.Common.LogDisplay _log;
+
+        #endregion
+    }
+}
