@@ -28,26 +28,58 @@ namespace ProcessManager2
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this._menu = new System.Windows.Forms.MenuStrip();
+            this._optionsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this._editDisallowedMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this._processMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this._split = new System.Windows.Forms.SplitContainer();
             this._processes = new System.Windows.Forms.ListView();
             this._nameColumn = new System.Windows.Forms.ColumnHeader();
             this._moduleColumn = new System.Windows.Forms.ColumnHeader();
             this._priorityColumn = new System.Windows.Forms.ColumnHeader();
             this._log = new ProcessManager2.Common.LogDisplay();
+            this._menu.SuspendLayout();
             this._split.Panel1.SuspendLayout();
             this._split.Panel2.SuspendLayout();
             this._split.SuspendLayout();
             this.SuspendLayout();
             // 
+            // _menu
+            // 
+            this._menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this._optionsMenu});
+            this._menu.Location = new System.Drawing.Point(0, 0);
+            this._menu.Name = "_menu";
+            this._menu.Size = new System.Drawing.Size(584, 24);
+            this._menu.TabIndex = 1;
+            // 
+            // _optionsMenu
+            // 
+            this._optionsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this._editDisallowedMenuItem});
+            this._optionsMenu.Name = "_optionsMenu";
+            this._optionsMenu.Text = "&Options";
+            // 
+            // _editDisallowedMenuItem
+            // 
+            this._editDisallowedMenuItem.Name = "_editDisallowedMenuItem";
+            this._editDisallowedMenuItem.Text = "Edit disallowed...";
+            this._editDisallowedMenuItem.Click += new System.EventHandler(this._editDisallowedMenuItem_Click);
+            // 
+            // _processMenu
+            // 
+            this._processMenu.Name = "_processMenu";
+            // 
             // _split
             // 
             this._split.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._split.Location = new System.Drawing.Point(0, 0);
+            this._split.Location = new System.Drawing.Point(0, 24);
             this._split.Name = "_split";
             this._split.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this._split.Panel1.Controls.Add(this._processes);
             this._split.Panel2.Controls.Add(this._log);
-            this._split.Size = new System.Drawing.Size(584, 462);
+            this._split.Size = new System.Drawing.Size(584, 438);
             this._split.SplitterDistance = 330;
             this._split.TabIndex = 0;
             // 
@@ -57,8 +89,10 @@ namespace ProcessManager2
             this._nameColumn,
             this._moduleColumn,
             this._priorityColumn});
+            this._processes.ContextMenuStrip = this._processMenu;
             this._processes.Dock = System.Windows.Forms.DockStyle.Fill;
             this._processes.FullRowSelect = true;
+            this._processes.HideSelection = false;
             this._processes.Location = new System.Drawing.Point(0, 0);
             this._processes.MultiSelect = false;
             this._processes.Name = "_processes";
@@ -97,12 +131,17 @@ namespace ProcessManager2
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(584, 462);
             this.Controls.Add(this._split);
+            this.Controls.Add(this._menu);
+            this.MainMenuStrip = this._menu;
             this.Name = "ProcessManagerMainForm";
             this.Text = "Process Manager";
             this._split.Panel1.ResumeLayout(false);
             this._split.Panel2.ResumeLayout(false);
             this._split.ResumeLayout(false);
+            this._menu.ResumeLayout(false);
+            this._menu.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
 
         }
 
@@ -112,6 +151,10 @@ namespace ProcessManager2
         private System.Windows.Forms.ColumnHeader _moduleColumn;
         private System.Windows.Forms.ColumnHeader _priorityColumn;
         private ProcessManager2.Common.LogDisplay _log;
+        private System.Windows.Forms.MenuStrip _menu;
+        private System.Windows.Forms.ToolStripMenuItem _optionsMenu;
+        private System.Windows.Forms.ToolStripMenuItem _editDisallowedMenuItem;
+        private System.Windows.Forms.ContextMenuStrip _processMenu;
 
         #endregion
     }

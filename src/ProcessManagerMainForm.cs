@@ -1,10 +1,12 @@
 /*
- * The main window: lists the running processes of a ProcessList, one item per snapshot, and shows
- * the log. ProcessList raises its events on timer threads, so every change reaches the controls
- * through Protect.
+ * The main window: lists the running processes of a ProcessList, one item per snapshot, coloured
+ * by the classification stored for the process's name, and shows the log. A process whose name is
+ * classified Don't allow is killed whenever the window meets it. ProcessList raises its events on
+ * timer threads, so every change reaches the controls through Protect.
  */
 using System;
 using System.Collections.Generic;
+using ProcessManager2.Backend;
 using ProcessManager2.Common;
 using ProcessManager2.Registration_system;
 
@@ -30,6 +32,12 @@ namespace ProcessManager2
             _registration = registration;
             Text = "Process Manager - " + _registration.StateAsString;
             _processList = new ProcessList();
+
+            foreach (ProcessClassification classification in ProcessClassification.All)
+            {
+                ProcessClassification chosen = classification;
+                _processMenu.Items.Add(chosen.Name, null, (sender, e) => Protect(() => Classify(chosen)));
+            }
         }
 
         protected override void OnLoad(EventArgs e)
@@ -43,7 +51,7 @@ namespace ProcessManager2
 
             foreach (ProcessSnapshot next in _processList.Snapshot)
             {
-                AddItem(next);
+                Protect(() => AddItem(next));
             }
         }
 
@@ -64,6 +72,8 @@ namespace ProcessManager2
             ShowColumns(item);
             _processes.Items.Add(item);
             snapshot.DataChanged += changed => Protect(() => ShowColumns(item));
+            Recolour(item);
+            KillIfDisallowed(item);
         }
 
         private void RemoveItem(ProcessSnapshot snapshot)
@@ -81,6 +91,79 @@ namespace ProcessManager2
             item.Columns[_nameColumn].Text = item.Value.ProcessName;
             item.Columns[_moduleColumn].Text = item.Value.ModuleName;
             item.Columns[_priorityColumn].Text = item.Value.PriorityClass.ToString();
+        }
+    
+        private RenrovanListViewItem<ProcessSnapshot> SelectedItem
+        {
+            get { return (RenrovanListViewItem<ProcessSnapshot>)_processes.SelectedItems[0]; }
+        }
+
+        private DataModel.ProcessSettingsRow SettingsFor(string processName)
+        {
+            foreach (DataModel.ProcessSettingsRow row in _dataFile.DataModel.ProcessSettings)
+            {
+                if (row.Name == processName)
+                    return row;
+            }
+            return null;
+        }
+
+        private ProcessClassification ClassificationOf(string processName)
+        {
+            DataModel.ProcessSettingsRow row = SettingsFor(processName);
+            return row == null ? ProcessClassification.Unclassified : ProcessClassification.Parse(row.ClassificationString);
+        }
+
+        private void Classify(ProcessClassification classification)
+        {
+            string processName = SelectedItem.Value.ProcessName;
+            DataModel.ProcessSettingsRow row = SettingsFor(processName);
+
+            // DataFile saves on its timer thread under this lock.
+            lock (_dataFile.DataModel)
+            {
+                if (row == null)
+                    _dataFile.DataModel.ProcessSettings.AddProcessSettingsRow(processName, classification.ToString());
+                else
+                    row.ClassificationString = classification.ToString();
+            }
+
+            foreach (RenrovanListViewItem<ProcessSnapshot> item in _items.Values)
+            {
+                if (item.Value.ProcessName == processName)
+                {
+                    Recolour(item);
+                    KillIfDisallowed(item);
+                }
+            }
+        }
+
+        private void Recolour(RenrovanListViewItem<ProcessSnapshot> item)
+        {
+            item.ForeColor = ClassificationOf(item.Value.ProcessName).Color;
+        }
+
+        private void KillIfDisallowed(RenrovanListViewItem<ProcessSnapshot> item)
+        {
+            if (ClassificationOf(item.Value.ProcessName) == ProcessClassification.DontAllow)
+            {
+                item.Value.Kill();
+                ((ILog)_log).Info("Killed " + item.Value.ProcessName + ": it is not allowed");
+            }
+        }
+
+        private void _editDisallowedMenuItem_Click(object sender, EventArgs e)
+        {
+            Protect(EditDisallowed);
+        }
+
+        private void EditDisallowed()
+        {
+            if (DisallowedEditor.EditDisallowed(this, _dataFile.DataModel))
+            {
+                foreach (RenrovanListViewItem<ProcessSnapshot> item in _items.Values)
+                    Recolour(item);
+            }
         }
     }
 }

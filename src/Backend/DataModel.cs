@@ -142,6 +142,11 @@ namespace ProcessManager2.Backend
                 Columns.Add("ClassificationString", typeof(string));
             }
 
+            public ProcessSettingsRow AddProcessSettingsRow(string name, string classificationString)
+            {
+                return (ProcessSettingsRow)Rows.Add(name, classificationString);
+            }
+
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
             {
                 return new ProcessSettingsRow(builder);

@@ -45,7 +45,7 @@ namespace ProcessManager2.Common
         private void CloseAndReturn(bool result)
         {
             _returnValue = result;
-            Hide();
+            Close();
         }
 
         private void _cancelButton_Click(object sender, System.EventArgs e)

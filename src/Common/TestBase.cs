@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -10,6 +11,9 @@ namespace ProcessManager2.Common
 {
     public abstract class TestBase
     {
+        private readonly List<Process> _children = new List<Process>();
+        private readonly List<string> _copies = new List<string>();
+
         [SetUp]
         protected virtual void Setup()
         {
@@ -18,6 +22,25 @@ namespace ProcessManager2.Common
         [TearDown]
         protected virtual void Teardown()
         {
+        }
+
+        /// <summary>
+        /// Kills what the test started and deletes what it copied, even when it failed.
+        /// </summary>
+        [TearDown]
+        public void KillChildren()
+        {
+            foreach (Process child in _children)
+            {
+                if (!child.HasExited)
+                    child.Kill();
+                child.Dispose();
+            }
+            _children.Clear();
+
+            foreach (string copy in _copies)
+                File.Delete(copy);
+            _copies.Clear();
         }
 
         /// <summary>
@@ -31,16 +54,19 @@ namespace ProcessManager2.Common
         /// <summary>
         /// A copy of sleep under a name of its own, so that no other process shares it.
         /// </summary>
-        protected static string CopyOfSleep()
+        protected string CopyOfSleep()
         {
             string copy = Path.Combine(Path.GetTempPath(), "pm" + Guid.NewGuid().ToString("N").Substring(0, 10));
             File.Copy("/bin/sleep", copy);
+            _copies.Add(copy);
             return copy;
         }
 
-        protected static Process StartChild(string program)
+        protected Process StartChild(string program)
         {
-            return Process.Start(program, "600");
+            Process child = Process.Start(program, "600");
+            _children.Add(child);
+            return child;
         }
 
         /// <summary>

@@ -37,16 +37,41 @@ namespace ProcessManager2.Tests
             return null;
         }
 
+        private static void ClickMenuEntry(ToolStripItemCollection entries, string text)
+        {
+            foreach (ToolStripItem entry in entries)
+            {
+                if (entry.Text == text)
+                {
+                    entry.PerformClick();
+                    return;
+                }
+            }
+            Assert.Fail("no menu entry " + text);
+        }
+
         [Test]
         public void TestListsProcessStartedAfterOpening()
         {
             string program = CopyOfSleep();
-            using (Process child = StartChild(program))
-            {
-                Assert.IsTrue(WaitFor(() => ItemNamed(Path.GetFileName(program)) != null));
-                child.Kill();
-            }
-            File.Delete(program);
+            StartChild(program);
+            Assert.IsTrue(WaitFor(() => ItemNamed(Path.GetFileName(program)) != null));
+        }
+
+        [Test]
+        public void TestDisallowedProcessIsKilledWheneverItIsMet()
+        {
+            string program = CopyOfSleep();
+            string name = Path.GetFileName(program);
+            Process first = StartChild(program);
+            Assert.IsTrue(WaitFor(() => ItemNamed(name) != null));
+
+            ItemNamed(name).Selected = true;
+            ClickMenuEntry(_processes.ContextMenuStrip.Items, ProcessClassification.DontAllow.Name);
+            Assert.IsTrue(WaitFor(() => first.HasExited), "killed when classified");
+
+            Process second = StartChild(program);
+            Assert.IsTrue(WaitFor(() => second.HasExited), "killed when started");
         }
     }
 }

@@ -20,14 +20,11 @@ namespace ProcessManager2.Common.Tests
                 list.ProcessAdded += (sender, snapshot) => added |= snapshot.Value.ProcessName == name;
                 list.ProcessRemoved += (sender, snapshot) => removed |= snapshot.Value.ProcessName == name;
 
-                using (Process child = StartChild(program))
-                {
-                    Assert.IsTrue(WaitFor(() => added), "added");
-                    child.Kill();
-                    Assert.IsTrue(WaitFor(() => removed), "removed");
-                }
+                Process child = StartChild(program);
+                Assert.IsTrue(WaitFor(() => added), "added");
+                child.Kill();
+                Assert.IsTrue(WaitFor(() => removed), "removed");
             }
-            File.Delete(program);
         }
     }
 }
