@@ -33,6 +33,11 @@ namespace ProcessManager2
             this._optionsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this._editDisallowedMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this._processMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this._actionsSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this._priorityMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this._killMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this._openFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this._propertiesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this._split = new System.Windows.Forms.SplitContainer();
             this._processes = new System.Windows.Forms.ListView();
             this._nameColumn = new System.Windows.Forms.ColumnHeader();
@@ -69,7 +74,40 @@ namespace ProcessManager2
             // 
             // _processMenu
             // 
+            this._processMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this._actionsSeparator,
+            this._priorityMenuItem,
+            this._killMenuItem,
+            this._openFolderMenuItem,
+            this._propertiesMenuItem});
             this._processMenu.Name = "_processMenu";
+            // 
+            // _actionsSeparator
+            // 
+            this._actionsSeparator.Name = "_actionsSeparator";
+            // 
+            // _priorityMenuItem
+            // 
+            this._priorityMenuItem.Name = "_priorityMenuItem";
+            this._priorityMenuItem.Text = "Priority";
+            // 
+            // _killMenuItem
+            // 
+            this._killMenuItem.Name = "_killMenuItem";
+            this._killMenuItem.Text = "Kill";
+            this._killMenuItem.Click += new System.EventHandler(this._killMenuItem_Click);
+            // 
+            // _openFolderMenuItem
+            // 
+            this._openFolderMenuItem.Name = "_openFolderMenuItem";
+            this._openFolderMenuItem.Text = "Open folder";
+            this._openFolderMenuItem.Click += new System.EventHandler(this._openFolderMenuItem_Click);
+            // 
+            // _propertiesMenuItem
+            // 
+            this._propertiesMenuItem.Name = "_propertiesMenuItem";
+            this._propertiesMenuItem.Text = "Properties";
+            this._propertiesMenuItem.Click += new System.EventHandler(this._propertiesMenuItem_Click);
             // 
             // _split
             // 
@@ -155,6 +193,11 @@ namespace ProcessManager2
         private System.Windows.Forms.ToolStripMenuItem _optionsMenu;
         private System.Windows.Forms.ToolStripMenuItem _editDisallowedMenuItem;
         private System.Windows.Forms.ContextMenuStrip _processMenu;
+        private System.Windows.Forms.ToolStripSeparator _actionsSeparator;
+        private System.Windows.Forms.ToolStripMenuItem _priorityMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem _killMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem _openFolderMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem _propertiesMenuItem;
 
         #endregion
     }

@@ -6,6 +6,8 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Windows.Forms;
 using ProcessManager2.Backend;
 using ProcessManager2.Common;
 using ProcessManager2.Registration_system;
@@ -33,10 +35,16 @@ namespace ProcessManager2
             Text = "Process Manager - " + _registration.StateAsString;
             _processList = new ProcessList();
 
+            int position = 0;
             foreach (ProcessClassification classification in ProcessClassification.All)
             {
                 ProcessClassification chosen = classification;
-                _processMenu.Items.Add(chosen.Name, null, (sender, e) => Protect(() => Classify(chosen)));
+                _processMenu.Items.Insert(position++, new ToolStripMenuItem(chosen.Name, null, (sender, e) => Protect(() => Classify(chosen))));
+            }
+
+            foreach (ProcessPriorityClass priority in Enums.Values<ProcessPriorityClass>())
+            {
+                _priorityMenuItem.DropDownItems.Add(priority.ToString(), null, _priorityEntry_Click);
             }
         }
 
@@ -55,7 +63,7 @@ namespace ProcessManager2
             }
         }
 
-        protected override void OnFormClosed(System.Windows.Forms.FormClosedEventArgs e)
+        protected override void OnFormClosed(FormClosedEventArgs e)
         {
             _processList.Dispose();
             _dataFile.Dispose();
@@ -150,6 +158,27 @@ namespace ProcessManager2
                 item.Value.Kill();
                 ((ILog)_log).Info("Killed " + item.Value.ProcessName + ": it is not allowed");
             }
+        }
+
+        private void _priorityEntry_Click(object sender, EventArgs e)
+        {
+            string chosen = ((ToolStripItem)sender).Text;
+            Protect(() => SelectedItem.Value.PriorityClass = Enums.Parse<ProcessPriorityClass>(chosen));
+        }
+
+        private void _killMenuItem_Click(object sender, EventArgs e)
+        {
+            Protect(() => SelectedItem.Value.Kill());
+        }
+
+        private void _openFolderMenuItem_Click(object sender, EventArgs e)
+        {
+            Protect(() => Shell.OpenFolder(System.IO.Path.GetDirectoryName(SelectedItem.Value.Path)));
+        }
+
+        private void _propertiesMenuItem_Click(object sender, EventArgs e)
+        {
+            Protect(() => Shell.OpenPropertiesOf(SelectedItem.Value.Path));
         }
 
         private void _editDisallowedMenuItem_Click(object sender, EventArgs e)
