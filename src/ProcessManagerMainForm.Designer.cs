@@ -32,6 +32,8 @@ namespace ProcessManager2
             this._menu = new System.Windows.Forms.MenuStrip();
             this._optionsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this._editDisallowedMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this._registerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this._startMinimizedMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this._processMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this._actionsSeparator = new System.Windows.Forms.ToolStripSeparator();
             this._priorityMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -62,7 +64,9 @@ namespace ProcessManager2
             // _optionsMenu
             // 
             this._optionsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this._editDisallowedMenuItem});
+            this._editDisallowedMenuItem,
+            this._startMinimizedMenuItem,
+            this._registerMenuItem});
             this._optionsMenu.Name = "_optionsMenu";
             this._optionsMenu.Text = "&Options";
             // 
@@ -71,6 +75,19 @@ namespace ProcessManager2
             this._editDisallowedMenuItem.Name = "_editDisallowedMenuItem";
             this._editDisallowedMenuItem.Text = "Edit disallowed...";
             this._editDisallowedMenuItem.Click += new System.EventHandler(this._editDisallowedMenuItem_Click);
+            // 
+            // _startMinimizedMenuItem
+            // 
+            this._startMinimizedMenuItem.CheckOnClick = true;
+            this._startMinimizedMenuItem.Name = "_startMinimizedMenuItem";
+            this._startMinimizedMenuItem.Text = "Start minimized";
+            this._startMinimizedMenuItem.Click += new System.EventHandler(this._startMinimizedMenuItem_Click);
+            // 
+            // _registerMenuItem
+            // 
+            this._registerMenuItem.Name = "_registerMenuItem";
+            this._registerMenuItem.Text = "Register...";
+            this._registerMenuItem.Click += new System.EventHandler(this._registerMenuItem_Click);
             // 
             // _processMenu
             // 
@@ -192,6 +209,8 @@ namespace ProcessManager2
         private System.Windows.Forms.MenuStrip _menu;
         private System.Windows.Forms.ToolStripMenuItem _optionsMenu;
         private System.Windows.Forms.ToolStripMenuItem _editDisallowedMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem _startMinimizedMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem _registerMenuItem;
         private System.Windows.Forms.ContextMenuStrip _processMenu;
         private System.Windows.Forms.ToolStripSeparator _actionsSeparator;
         private System.Windows.Forms.ToolStripMenuItem _priorityMenuItem;

@@ -32,7 +32,8 @@ namespace ProcessManager2
 
             _dataFile = dataFile;
             _registration = registration;
-            Text = "Process Manager - " + _registration.StateAsString;
+            ShowRegistration();
+            _startMinimizedMenuItem.Checked = _dataFile.StartMinimized;
             _processList = new ProcessList();
 
             int position = 0;
@@ -51,6 +52,11 @@ namespace ProcessManager2
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+
+            // Posted rather than set: under Mono, Application.Run activates the window after this
+            // and so restores it.
+            if (_dataFile.StartMinimized)
+                BeginInvoke((MethodInvoker)(() => WindowState = FormWindowState.Minimized));
 
             // Attached once the window has a handle, so that Protect can reach it from the timer
             // threads; AddItem skips a snapshot that both the event and Snapshot hand in.
@@ -179,6 +185,28 @@ namespace ProcessManager2
         private void _propertiesMenuItem_Click(object sender, EventArgs e)
         {
             Protect(() => Shell.OpenPropertiesOf(SelectedItem.Value.Path));
+        }
+
+        private void ShowRegistration()
+        {
+            Text = "Process Manager - " + _registration.StateAsString;
+            _registerMenuItem.Enabled = _registration.WeCanRegister;
+        }
+
+        private void _registerMenuItem_Click(object sender, EventArgs e)
+        {
+            Protect(Register);
+        }
+
+        private void Register()
+        {
+            RegistrationScreen.Start(this, _registration);
+            ShowRegistration();
+        }
+
+        private void _startMinimizedMenuItem_Click(object sender, EventArgs e)
+        {
+            Protect(() => _dataFile.StartMinimized = _startMinimizedMenuItem.Checked);
         }
 
         private void _editDisallowedMenuItem_Click(object sender, EventArgs e)

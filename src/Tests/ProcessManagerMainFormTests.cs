@@ -37,17 +37,23 @@ namespace ProcessManager2.Tests
             return null;
         }
 
-        private static void ClickMenuEntry(ToolStripItemCollection entries, string text)
+        /// <summary>
+        /// Clicks the entry with the given text, looking through the submenus too.
+        /// </summary>
+        private static bool ClickMenuEntry(ToolStripItemCollection entries, string text)
         {
             foreach (ToolStripItem entry in entries)
             {
                 if (entry.Text == text)
                 {
                     entry.PerformClick();
-                    return;
+                    return true;
                 }
+                ToolStripMenuItem menu = entry as ToolStripMenuItem;
+                if (menu != null && ClickMenuEntry(menu.DropDownItems, text))
+                    return true;
             }
-            Assert.Fail("no menu entry " + text);
+            return false;
         }
 
         [Test]
@@ -67,11 +73,25 @@ namespace ProcessManager2.Tests
             Assert.IsTrue(WaitFor(() => ItemNamed(name) != null));
 
             ItemNamed(name).Selected = true;
-            ClickMenuEntry(_processes.ContextMenuStrip.Items, ProcessClassification.DontAllow.Name);
+            Assert.IsTrue(ClickMenuEntry(_processes.ContextMenuStrip.Items, ProcessClassification.DontAllow.Name));
             Assert.IsTrue(WaitFor(() => first.HasExited), "killed when classified");
 
             Process second = StartChild(program);
             Assert.IsTrue(WaitFor(() => second.HasExited), "killed when started");
+        }
+
+        [Test]
+        public void TestStartMinimizedHoldsForTheNextStart()
+        {
+            Assert.AreEqual(FormWindowState.Normal, _form.WindowState);
+            Assert.IsTrue(ClickMenuEntry(_form.MainMenuStrip.Items, "Start minimized"));
+            _form.Close();
+
+            DataFile next = new DataFile();
+            Assert.IsTrue(next.StartMinimized);
+            _form = new ProcessManagerMainForm(next, new TellaVoRegistration(next.DataModel));
+            _form.Show();
+            Assert.IsTrue(WaitFor(() => _form.WindowState == FormWindowState.Minimized));
         }
     }
 }
