@@ -106,7 +106,7 @@ namespace ProcessManager2
             item.Columns[_moduleColumn].Text = item.Value.ModuleName;
             item.Columns[_priorityColumn].Text = item.Value.PriorityClass.ToString();
         }
-    
+
         private RenrovanListViewItem<ProcessSnapshot> SelectedItem
         {
             get { return (RenrovanListViewItem<ProcessSnapshot>)_processes.SelectedItems[0]; }

@@ -86,7 +86,16 @@ namespace ProcessManager2.Common
                     }
                     else
                     {
-                        ProcessSnapshot newSnapshot = new ProcessSnapshot(nextToInspect);
+                        ProcessSnapshot newSnapshot;
+                        try
+                        {
+                            newSnapshot = new ProcessSnapshot(nextToInspect);
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            // The process ended after GetProcesses listed it; its name can't be read.
+                            continue;
+                        }
                         _processesWeKnowOf.Add(pid, newSnapshot);
                         newProcesses.Add(newSnapshot);
                     }

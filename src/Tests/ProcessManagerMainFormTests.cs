@@ -9,15 +9,14 @@ namespace ProcessManager2.Tests
     [TestFixture]
     public class ProcessManagerMainFormTests : TestBase
     {
-        private DataFile _dataFile;
         private ProcessManagerMainForm _form;
         private ListView _processes;
 
         protected override void Setup()
         {
             UseTemporaryDataFile();
-            _dataFile = new DataFile();
-            _form = new ProcessManagerMainForm(_dataFile, new TellaVoRegistration(_dataFile.DataModel));
+            DataFile dataFile = new DataFile();
+            _form = new ProcessManagerMainForm(dataFile, new TellaVoRegistration(dataFile.DataModel));
             _form.Show();
             _processes = (ListView)_form.Controls.Find("_processes", true)[0];
         }
