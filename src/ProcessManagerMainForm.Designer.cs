@@ -147,7 +147,6 @@ namespace ProcessManager2
             this._processes.ContextMenuStrip = this._processMenu;
             this._processes.Dock = System.Windows.Forms.DockStyle.Fill;
             this._processes.FullRowSelect = true;
-            this._processes.HideSelection = false;
             this._processes.Location = new System.Drawing.Point(0, 0);
             this._processes.MultiSelect = false;
             this._processes.Name = "_processes";

@@ -12,7 +12,7 @@ namespace ProcessManager2.Common
     public abstract class TestBase
     {
         private readonly List<Process> _children = new List<Process>();
-        private readonly List<string> _copies = new List<string>();
+        private readonly List<string> _temporaryFiles = new List<string>();
 
         [SetUp]
         protected virtual void Setup()
@@ -25,7 +25,7 @@ namespace ProcessManager2.Common
         }
 
         /// <summary>
-        /// Kills what the test started and deletes what it copied, even when it failed.
+        /// Kills what the test started and deletes the files it made, even when it failed.
         /// </summary>
         [TearDown]
         public void KillChildren()
@@ -38,17 +38,18 @@ namespace ProcessManager2.Common
             }
             _children.Clear();
 
-            foreach (string copy in _copies)
-                File.Delete(copy);
-            _copies.Clear();
+            foreach (string file in _temporaryFiles)
+                File.Delete(file);
+            _temporaryFiles.Clear();
         }
 
         /// <summary>
         /// Points DataFile at a new file in the temporary folder.
         /// </summary>
-        protected static void UseTemporaryDataFile()
+        protected void UseTemporaryDataFile()
         {
             Settings.Default.DataFileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
+            _temporaryFiles.Add(Settings.Default.DataFileName);
         }
 
         /// <summary>
@@ -58,7 +59,7 @@ namespace ProcessManager2.Common
         {
             string copy = Path.Combine(Path.GetTempPath(), "pm" + Guid.NewGuid().ToString("N").Substring(0, 10));
             File.Copy("/bin/sleep", copy);
-            _copies.Add(copy);
+            _temporaryFiles.Add(copy);
             return copy;
         }
 
