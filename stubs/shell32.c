@@ -9,32 +9,33 @@
 #include <sys/stat.h>
 #include <time.h>
 
-/* SHELLEXECUTEINFO laid out as Shell.cs declares it. */
+/* SHELLEXECUTEINFO as the Windows SDK lays it out: handles are pointer-sized. */
 typedef struct {
     int32_t cbSize;
     int32_t fMask;
-    int32_t hwnd;
+    void *hwnd;
     const char *lpVerb;
     const char *lpFile;
     const void *lpParameters;
     const void *lpDirectory;
     int32_t nShow;
-    int32_t hInstApp;
-    int32_t lpIDList;
+    void *hInstApp;
+    void *lpIDList;
     const void *lpClass;
-    int32_t hkeyClass;
+    void *hkeyClass;
     int32_t hotkey;
-    int32_t IConvertible;
-    int32_t hprocess;
+    void *hIconOrMonitor;
+    void *hProcess;
 } SHELLEXECUTEINFO;
 
-/* Non-zero on success, 0 when the file can't be read. */
+/* Non-zero on success, 0 when cbSize is not the structure's size, as the shell refuses it then,
+ * or when the file can't be read. */
 int ShellExecuteEx(SHELLEXECUTEINFO *info)
 {
     struct stat status;
     char changed[32];
 
-    if (stat(info->lpFile, &status) != 0)
+    if (info->cbSize != sizeof(SHELLEXECUTEINFO) || stat(info->lpFile, &status) != 0)
         return 0;
 
     strftime(changed, sizeof changed, "%Y-%m-%d %H:%M:%S", localtime(&status.st_mtime));

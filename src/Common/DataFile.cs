@@ -56,7 +56,8 @@ namespace ProcessManager2.Common {
         /// </summary>
         public void Save() {
             // Needed because the model saver has its own thread rules
-            // which conflict badly...
+            // which conflict badly... Whoever edits the model takes this lock too,
+            // so no edit falls between writing and accepting.
             lock (_dataModel) {
                 if (_dataModel.HasChanges()) {
                     _dataModel.WriteXml(_dataFileName);
@@ -114,11 +115,15 @@ namespace ProcessManager2.Common {
         /// <value>Start minimized flag</value>
         public bool StartMinimized {
             get {
-                return ProgramSettings.StartMinimized;
+                lock (_dataModel) {
+                    return ProgramSettings.StartMinimized;
+                }
             }
 
             set {
-                ProgramSettings.StartMinimized = value;
+                lock (_dataModel) {
+                    ProgramSettings.StartMinimized = value;
+                }
             }
         }
     }

@@ -59,7 +59,9 @@ namespace ProcessManager2.Common
 
             foreach (ListItem<DataModel.ProcessSettingsRow> nextItem in _processes.SelectedItems)
             {
-                nextItem.Value.ClassificationString = ProcessClassification.Bad.ToString();
+                // DataFile saves the model on its timer thread under this lock.
+                lock (nextItem.Value.Table.DataSet)
+                    nextItem.Value.ClassificationString = ProcessClassification.Bad.ToString();
                 changed = true;
             }
 

@@ -10,7 +10,8 @@ namespace ProcessManager2.Common {
         /// </summary>
         /// <param name="theException">Squashed input parameter</param>
         public static void HandleSilently(Exception theException) {
-            Log.Error("Caught an error", theException);
+            if (Log != null)
+                Log.Error("Caught an error", theException);
         }
 
         /// <summary>

@@ -24,8 +24,8 @@ namespace ProcessManager2.Common
         private static Dictionary<string,LogLevel> _all = new Dictionary<string, LogLevel>();
 
         public static readonly LogLevel Debug = new LogLevel("Debug",0);
-        public static readonly LogLevel Warn = new LogLevel("Warn",1);
-        public static readonly LogLevel Info = new LogLevel("Info",2);
+        public static readonly LogLevel Info = new LogLevel("Info",1);
+        public static readonly LogLevel Warn = new LogLevel("Warn",2);
         public static readonly LogLevel Error = new LogLevel("Error",3);
     }
 }

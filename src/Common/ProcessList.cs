@@ -63,7 +63,7 @@ namespace ProcessManager2.Common
         {
             // Starts as every known entry; each id found again is removed from it, so whatever is
             // left afterwards are the processes that ended.
-            Dictionary<int, ProcessSnapshot> oldProcesses = new Dictionary<int, ProcessSnapshot>(_processesWeKnowOf);
+            Dictionary<int, ProcessSnapshot> oldProcesses;
             List<ProcessSnapshot> newProcesses = new List<ProcessSnapshot>();
             
             // A little gross, but it allows us to do as little as we can while inside the lock, and send
@@ -72,6 +72,7 @@ namespace ProcessManager2.Common
 
             lock (_processesWeKnowOf)
             {
+                oldProcesses = new Dictionary<int, ProcessSnapshot>(_processesWeKnowOf);
                 foreach (Process nextToInspect in Process.GetProcesses())
                 {
                     int pid = nextToInspect.Id;

@@ -24,6 +24,8 @@ namespace ProcessManager2.Common {
 			info.lpVerb = Marshal.StringToHGlobalAnsi("properties");
 
 		    API.ShellExecuteEx(ref info);
+			Marshal.FreeHGlobal(info.lpFile);
+			Marshal.FreeHGlobal(info.lpVerb);
 
 		}
 		private class API
@@ -36,19 +38,19 @@ namespace ProcessManager2.Common {
 			public struct SHELLEXECUTEINFO {
 				public int cbSize; 
 				public int fMask;
-				public int hwnd;
+				public IntPtr hwnd;
 				public IntPtr lpVerb;
 				public IntPtr lpFile;
 				[MarshalAs(UnmanagedType.LPWStr)] public string lpParameters;
 				[MarshalAs(UnmanagedType.LPWStr)] public string lpDirectory;
 				public int nShow;
-				public int hInstApp;
-				public int lpIDList;
+				public IntPtr hInstApp;
+				public IntPtr lpIDList;
 				public string lpClass;
-				public int hkeyClass;
+				public IntPtr hkeyClass;
 				public int hotkey;
-				public int IConvertible;
-				public int hprocess;
+				public IntPtr IConvertible;
+				public IntPtr hprocess;
 			} //SHELLEXECUTEINFO
 
 			[DllImport("shell32.dll", EntryPoint = "ShellExecuteEx")]

@@ -29,5 +29,16 @@ namespace ProcessManager2.Common.Tests
             new ProcessSnapshot(child).Kill();
             Assert.IsTrue(child.WaitForExit(5000));
         }
+
+        [Test]
+        public void TestModuleNameOfAnEndedProcessIsAnErrorWhenNoLoggerIsSet()
+        {
+            Errors.SetLogger(null);
+            Process child = StartChild(CopyOfSleep());
+            ProcessSnapshot snapshot = new ProcessSnapshot(child);
+            child.Kill();
+            Assert.IsTrue(child.WaitForExit(5000));
+            Assert.AreEqual("[Error]", snapshot.ModuleName);
+        }
     }
 }
