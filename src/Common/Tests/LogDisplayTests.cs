@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using NUnit.Framework;
 
 namespace ProcessManager2.Common.Tests
