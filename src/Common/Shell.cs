@@ -49,7 +49,7 @@ namespace ProcessManager2.Common {
 				public string lpClass;
 				public IntPtr hkeyClass;
 				public int hotkey;
-				public IntPtr IConvertible;
+				public IntPtr hIcon;
 				public IntPtr hprocess;
 			} //SHELLEXECUTEINFO
 
