@@ -8,7 +8,7 @@ namespace ProcessManager2.Common
     {
         private const int MAXIMUM_LOG_LINES = 100;
 
-        private LogLevel _minimimumLevel = LogLevel.Info;
+        private LogLevel _minimumLevel = LogLevel.Info;
 
         public LogDisplay()
         {
@@ -64,7 +64,7 @@ namespace ProcessManager2.Common
 
         private void Log(LogLevel level, string message, Color color)
         {
-            if (level.CompareTo(_minimimumLevel) >= 0)
+            if (level.CompareTo(_minimumLevel) >= 0)
             {
                 AddLine(message, color);
             }
